@@ -7,7 +7,7 @@ namespace JalbeLio
     /// Property names are lowercase so they match the web API's field names when serialized;
     /// renaming them changes the exchanged fields.
     /// </summary>
-    public class DocumentNew
+    public class Documents
     {
         public int id { get; set; }
         public string title { get; set; }
@@ -22,5 +22,9 @@ namespace JalbeLio
         public string senderEmail { get; set; }
         public string DocumentRoot { get; set; }
         public List<@file> files { get; set; }
+        public string GUID { get; set; }
+        public DocumentSetting documentSetting { get; set; }
+        public List<Invitaion> invitations { get; set; }
+        public List<Tag> tags { get; set; }
     }
 }
