@@ -4,7 +4,7 @@ namespace JalbeLio
 {
     /// <summary>
     /// Uploads files with no preset signers or tags and marks the request for user review, so the
-    /// designer page opens in the browser once the upload returns.
+    /// designer page opens in the browser, behind the service's sign-in, once the upload returns.
     /// </summary>
     static class ProgramWithoutSignerTag
     {
@@ -89,7 +89,6 @@ namespace JalbeLio
                 //send back the request URL to your clients
                 string url = testEndpoint
                          + "v2/user/login?email=" + System.Web.HttpUtility.UrlEncode(email)
-                         + "&password=" + System.Web.HttpUtility.UrlEncode(pass)
                          + "&referrer=" + testUi + "documentDesigner2.html?id=" + newDocResult.document.id.ToString();
                 //auto open the URL on browser if the document is waiting for review
                 System.Diagnostics.Process.Start(url);

@@ -1,6 +1,8 @@
 // A small replacement of the e-signing web service, for running and testing the programs here.
-// It answers the calls that Norsavo makes and the review link, keeps documents in memory and reads
-// its accounts from accounts.json; the service's web UI is not part of it. stubs/start runs it.
+// It answers the calls that Norsavo makes and the review link (a sign-in form that leads to the
+// review page), keeps documents in memory and reads its accounts from accounts.json; the
+// service's web UI is not part of it. stubs/start runs it.
+using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -13,8 +15,14 @@ int lastDocumentId = 0, lastInvitationId = 0;
 Account? Find(string? email, string? password) => accounts.FirstOrDefault(a => a.email == email && a.password == password);
 IResult Refused(int status, string message) => Results.Json(new { message }, statusCode: status);
 
-app.MapGet("/api/v2/user/login", (string? email, string? password, string referrer) =>
-    Find(email, password) is null ? Refused(401, "Wrong email or password.") : Results.Redirect(referrer));
+app.MapGet("/api/v2/user/login", (string? email, string referrer) => Results.Content("<form method=\"post\">"
+    + "<input name=\"email\" value=\"" + WebUtility.HtmlEncode(email) + "\"><input name=\"password\" type=\"password\">"
+    + "<input name=\"referrer\" type=\"hidden\" value=\"" + WebUtility.HtmlEncode(referrer) + "\"><button>Sign in</button></form>", "text/html"));
+app.MapPost("/api/v2/user/login", async (HttpContext http) =>
+{
+    var form = await http.Request.ReadFormAsync();
+    return Find(form["email"], form["password"]) is null ? Refused(401, "Wrong email or password.") : Results.Redirect(form["referrer"].ToString());
+});
 
 var api = app.MapGroup("/api/v2").AddEndpointFilter(async (context, next) =>
 {
