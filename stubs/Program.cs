@@ -67,7 +67,7 @@ api.MapPost("/documents", async (HttpContext http) =>
     var document = JsonNode.Parse(form["document"].ToString())!.AsObject();
     var invitations = document["invitations"] as JsonArray ?? new JsonArray();
     document["invitations"] = invitations;
-    document["files"] = new JsonArray(form.Files.GetFiles("files").Select(f => (JsonNode)new JsonObject { ["name"] = f.FileName, ["length"] = f.Length }).ToArray());
+    document["files"] = new JsonArray(form.Files.GetFiles("files").Select(f => new JsonObject { ["name"] = f.FileName, ["length"] = f.Length }).ToArray());
     lock (documents)
     {
         document["id"] = ++lastDocumentId;
